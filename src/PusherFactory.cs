@@ -100,7 +100,7 @@ namespace OpenRTM.Core
                 // instead of defaulting.
                 if (!properties.ContainsKey("dataport.push_rate"))
                 {
-                    _logger.Warn("dataport.subscription_typeが指定されていません");
+                    _logger.Warn("dataport.push_rateが指定されていません");
                     throw new NotSupportedException();
                 }
                 string push_rate = properties["dataport.push_rate"] as string;

@@ -2,6 +2,24 @@ using System;
 using OpenRTM.Core;
 
 [System.Serializable]
+[System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.3038")]
+[System.Diagnostics.DebuggerStepThrough]
+[System.ComponentModel.DesignerCategory("code")]
+[System.Xml.Serialization.XmlType(AnonymousType = true)]
+[System.Xml.Serialization.XmlRoot(Namespace = "", IsNullable = false)]
+public class ConfigurationSets
+{
+    private ConfigurationSetsConfigurationSet[] configurationSetField;
+
+    [System.Xml.Serialization.XmlElement("ConfigurationSet")]
+    public ConfigurationSetsConfigurationSet[] ConfigurationSet
+    {
+        get { return configurationSetField; }
+        set { configurationSetField = value; }
+    }
+}
+
+[System.Serializable]
 [System.Xml.Serialization.XmlType(AnonymousType = true)]
 [System.CodeDom.Compiler.GeneratedCode("xsd", "2.0.50727.3038")]
 [System.Diagnostics.DebuggerStepThrough]

@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public class ComponentProfile
+    {
+        public string TypeName { get; set; }
+    }
+}

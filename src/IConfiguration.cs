@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public interface IConfiguration
+    {
+        bool ActivateConfigurationSet(string id);
+    }
+}

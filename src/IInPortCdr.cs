@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public interface IInPortCdr
+    {
+        void Put(object data);
+    }
+}

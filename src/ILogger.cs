@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public interface ILogger
+    {
+        void Warn(string message);
+    }
+}

@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public interface IManagerService
+    {
+        IRTObject CreateComponent(string typeName, string instanceName);
+    }
+}

@@ -1,0 +1,6 @@
+namespace OpenRTM.Core
+{
+    public interface IOrganization
+    {
+    }
+}

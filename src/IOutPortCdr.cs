@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public interface IOutPortCdr
+    {
+        void Get(out object data);
+    }
+}

@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public interface IRTObject
+    {
+        string InstanceName { get; set; }
+    }
+}

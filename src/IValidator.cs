@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public interface IValidator
+    {
+        bool Validate(object value);
+    }
+}

@@ -1,0 +1,7 @@
+namespace OpenRTM.Core
+{
+    public enum TypeKind
+    {
+        DynamicContract
+    }
+}
