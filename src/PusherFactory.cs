@@ -59,7 +59,7 @@ namespace OpenRTM.Core
             {
                 // Notify only signals this event, and the worker thread does the read and Put.
                 // Signals that arrive before the worker wakes collapse into one, so only the
-                // latest data is delivered.
+                // latest data is delivered. Stopping signals it once more so that the worker ends.
                 AutoResetEvent are = new AutoResetEvent(false);
                 bool isRunning = true;
 
@@ -68,6 +68,10 @@ namespace OpenRTM.Core
                     while (isRunning)
                     {
                         are.WaitOne();
+                        if (!isRunning)
+                        {
+                            break;
+                        }
                         object data = new object();
                         if (outport.Read(ref data,false))
                         {
@@ -90,7 +94,7 @@ namespace OpenRTM.Core
                 };
 
                 outport.Notify += notifier;
-                return new Function(() => { isRunning = false; outport.Notify -= notifier; return; });
+                return new Function(() => { isRunning = false; outport.Notify -= notifier; are.Set(); return; });
             }
 
             // Push型/Periodic型の Pusher

@@ -58,6 +58,25 @@ namespace OpenRTM.Core.Tests
         }
 
         [Fact]
+        public void StoppedNewPusherReleasesItsWorker()
+        {
+            WeakReference pusher = CreateAndStopNewPusher();
+            WaitFor(() => { GC.Collect(); GC.WaitForPendingFinalizers(); return !pusher.IsAlive; });
+            Assert.False(_inport.IsNew);
+        }
+
+        private WeakReference CreateAndStopNewPusher()
+        {
+            Function stop = PusherFactory.CreatePusher("id", DataPortConstants.NEW, _outport,
+                new LocalInPortManager("in", "int") { Port = _inport }, new Dictionary<string, object>());
+            _outport.Write(4);
+            WaitFor(() => _inport.IsNew);
+            _inport.Read();
+            stop();
+            return new WeakReference(stop.Target);
+        }
+
+        [Fact]
         public void PeriodicDeliversUntilDisconnected()
         {
             _connector.SetSubscriptionType("periodic", 20);
