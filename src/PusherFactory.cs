@@ -115,9 +115,9 @@ namespace OpenRTM.Core
                     rate = 1.0;
                 }
 
-                // A tick is 100 ns, so 1e7 / rate ticks is one period. For example, rate 10 gives
+                // One period is TicksPerSecond / rate ticks. For example, rate 10 gives
                 // 1,000,000 ticks, which is 100 ms.
-                TimeSpan waitTime = new TimeSpan((long)(1000.0 * 1000.0 * 10.0 / rate));
+                TimeSpan waitTime = new TimeSpan((long)(TimeSpan.TicksPerSecond / rate));
 
                 bool isRunning = true;
                 ThreadPool.QueueUserWorkItem((state) =>
