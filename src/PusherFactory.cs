@@ -42,7 +42,7 @@ namespace OpenRTM.Core
                         {
                             inportcdr.Put(data);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
                             outport.NotifyError(connectionId);
                         }
@@ -79,7 +79,7 @@ namespace OpenRTM.Core
                             {
                                 inportcdr.Put(data);
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
                                 outport.NotifyError(connectionId);
                             }
@@ -131,7 +131,7 @@ namespace OpenRTM.Core
                             {
                                 inportcdr.Put(data);
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
                                 outport.NotifyError(connectionId);
                             }

@@ -34,7 +34,7 @@ namespace OpenRTM.Core
                         inport.Write(data, false);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // A failure in Get or Write is reported against this connector and does not
                     // reach the requester.
