@@ -47,11 +47,10 @@ namespace OpenRTM.Core
                             outport.NotifyError(connectionId);
                         }
                     }
-                    return;
                 };
 
                 outport.Notify += notifier;
-                return new Function(() => { outport.Notify -= notifier; return; });
+                return () => { outport.Notify -= notifier; };
             }
 
             // Push型/New型の Pusher
@@ -85,16 +84,14 @@ namespace OpenRTM.Core
                             }
                         }
                     }
-                    return;
                 });
                 Function notifier = () =>
                 {
                     are.Set();
-                    return;
                 };
 
                 outport.Notify += notifier;
-                return new Function(() => { isRunning = false; outport.Notify -= notifier; are.Set(); return; });
+                return () => { isRunning = false; outport.Notify -= notifier; are.Set(); };
             }
 
             // Push型/Periodic型の Pusher
@@ -140,10 +137,9 @@ namespace OpenRTM.Core
                         // plus the delivery time.
                         Thread.Sleep(waitTime);
                     }
-                    return;
                 });
 
-                return new Function(() => { isRunning = false; return; });
+                return () => { isRunning = false; };
             }
 
             // Any other subscription type is rejected.

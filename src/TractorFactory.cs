@@ -40,12 +40,11 @@ namespace OpenRTM.Core
                     // reach the requester.
                     inport.NotifyError(connectionId);
                 }
-                return;
             };
             inport.Require += req;
 
             // The handler stays registered until the returned function is called.
-            return new Function(() => { inport.Require -= req; return; });
+            return () => { inport.Require -= req; };
         }
 
     }
